@@ -2,9 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using DaldaTro;
 using MimeKit;
 using Xunit;
@@ -19,7 +16,7 @@ namespace Tests
     {
         private readonly IDaldaTro mailer = new DaldaTro.DaldaTro();
         private readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-        private readonly int port = FreePort();
+        private readonly int port = Loopback.FreePort();
         private readonly string mailDir;
         private readonly Process server;
 
@@ -28,18 +25,7 @@ namespace Tests
             Directory.CreateDirectory(this.folder);
             this.mailDir = Path.Combine(this.folder, "mail");
             this.server = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m aiosmtpd -n -l 127.0.0.1:" + this.port + " -c aiosmtpd.handlers.Mailbox " + this.mailDir) { UseShellExecute = false });
-            for (int tries = 0; ; tries++)
-            {
-                try
-                {
-                    new TcpClient("127.0.0.1", this.port).Close();
-                    break;
-                }
-                catch (SocketException) when (tries < 100)
-                {
-                    Thread.Sleep(100);
-                }
-            }
+            Loopback.WaitForListener(this.port);
         }
 
         public void Dispose()
@@ -47,15 +33,6 @@ namespace Tests
             this.server.Kill();
             this.server.WaitForExit();
             Directory.Delete(this.folder, true);
-        }
-
-        private static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         private int Send(int smtpPort, bool ssl, string addrFrom, string attachFiles, out string errMssage)
@@ -92,7 +69,7 @@ namespace Tests
             Assert.Equal(1, this.Send(this.port, false, "not an address", null, out errMssage));
             Assert.Equal("The specified string is not in the form required for an e-mail address.", errMssage);
 
-            Assert.Equal(1, this.Send(FreePort(), false, "from@example.com", null, out errMssage));
+            Assert.Equal(1, this.Send(Loopback.FreePort(), false, "from@example.com", null, out errMssage));
             Assert.Equal("Connection refused\nMessage could not be sent.", errMssage);
 
             Assert.Equal(1, this.Send(this.port, true, "from@example.com", null, out errMssage));
