@@ -51,22 +51,22 @@ namespace Tests
         }
 
         [Fact]
-        public void GetReturnsTheBodyAndSendsNone()
+        public async Task GetReturnsTheBodyAndSendsNone()
         {
             Task served = this.Answer(200);
 
             Assert.Equal("answer", this.client.get(this.url, "not sent", false));
-            served.Wait();
+            await served;
             Assert.Equal("GET ", this.received);
         }
 
         [Fact]
-        public void PostSendsTheTextAndReturnsTheBody()
+        public async Task PostSendsTheTextAndReturnsTheBody()
         {
             Task served = this.Answer(200);
 
             Assert.Equal("answer", this.client.post(this.url, "some text", true));
-            served.Wait();
+            await served;
             Assert.Equal("POST some text", this.received);
         }
 
