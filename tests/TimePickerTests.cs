@@ -78,6 +78,12 @@ namespace Tests
             this.ClickFace(40 * 6);
             Assert.Equal(2, this.finished);
             Assert.Equal(0, this.timeChanged);
+
+            // The dots of minutes 41 and 59 lie inside the large targets of 40 and 0.
+            this.ClickFace(41 * 6);
+            Assert.Equal(41, this.picker.Time.Minute);
+            this.ClickFace(59 * 6);
+            Assert.Equal(59, this.picker.Time.Minute);
         }
 
         [Fact]

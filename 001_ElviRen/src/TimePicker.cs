@@ -101,11 +101,13 @@ namespace ElviRen
         }
 
         /// <summary>
-        /// Returns the clock face to hours. Only the clock panel is repainted here.
+        /// Returns the clock face to hours and redraws the header to highlight the hour.
         /// </summary>
         public void ResetStatus()
         {
             m_ClockStatue = ClockStatue.csHour;
+            this.DrawHeadArea();
+            this.panHead.Refresh();
             this.panClock.Refresh();
         }
 
@@ -114,6 +116,7 @@ namespace ElviRen
         /// </summary>
         private void DrawHeadArea()
         {
+            m_BmpHead?.Dispose();
             m_BmpHead = new Bitmap(this.panHead.Width, this.panHead.Height);
             Graphics g = Graphics.FromImage(m_BmpHead);
             try
@@ -247,6 +250,7 @@ namespace ElviRen
         /// </summary>
         private void DoDrawClockHour()
         {
+            m_BmpHour?.Dispose();
             m_BmpHour = new Bitmap(this.panClock.Width, this.panClock.Height);
             Graphics g = Graphics.FromImage(m_BmpHour);
             try
@@ -320,6 +324,7 @@ namespace ElviRen
         /// </summary>
         private void DoDrawClockMinute()
         {
+            m_BmpMinute?.Dispose();
             m_BmpMinute = new Bitmap(this.panClock.Width, this.panClock.Height);
             Graphics g = Graphics.FromImage(m_BmpMinute);
             try
@@ -367,6 +372,7 @@ namespace ElviRen
         /// </summary>
         private void DrawAmPm()
         {
+            m_BmpAmPm?.Dispose();
             m_BmpAmPm = new Bitmap(this.panFoot.Width, this.panFoot.Height);
             Graphics g = Graphics.FromImage(m_BmpAmPm);
             try
@@ -478,9 +484,11 @@ namespace ElviRen
                         // Keeps the current half of the day. In the PM half, tapping "12" (i = 0)
                         // gives 12:xx, which is noon. If the hour does not change, the Time setter
                         // does nothing and TimeChanged is not raised. The face still switches to
-                        // minutes.
+                        // minutes, and the header is redrawn to highlight them.
                         this.Time = new DateTime(m_Time.Year, m_Time.Month, m_Time.Day, m_Time.Hour < 12 ? i : i + 12, m_Time.Minute, m_Time.Second);
                         this.m_ClockStatue = ClockStatue.csMinute;
+                        this.DrawHeadArea();
+                        this.panHead.Refresh();
                         this.panClock.Refresh();
                         return;
                     }
@@ -489,11 +497,13 @@ namespace ElviRen
             else if (m_ClockStatue == ClockStatue.csMinute)
             {
                 // At a radius of 109, neighbouring minutes lie about 11 px apart, so the large
-                // 34-px targets overlap their neighbours. Where rectangles overlap, the lowest
-                // index wins because the loop returns on the first hit.
-                for (int i = 0; i < m_RectMinutes.Length; i++)
+                // 34-px targets overlap the dots of their neighbours. The first pass tests only
+                // the dots and the second only the large targets, so a dot wins over the target
+                // that covers it.
+                for (int n = 0; n < 2 * m_RectMinutes.Length; n++)
                 {
-                    if (m_RectMinutes[i].Contains(pt))
+                    int i = n % m_RectMinutes.Length;
+                    if ((n < m_RectMinutes.Length) == (i % 5 != 0) && m_RectMinutes[i].Contains(pt))
                     {
                         // Finished is raised on every minute tap, even when the minute is
                         // unchanged and the setter returned early. The face stays on minutes until

@@ -53,11 +53,13 @@ namespace DaldaTro
                         }
                     }
 
-                    SmtpClient smtp = new SmtpClient(smtpServer, smtpPort);
-                    smtp.EnableSsl = ssl;
-                    smtp.Credentials = new NetworkCredential(account, password);
-                    smtp.DeliveryMethod = SmtpDeliveryMethod.Network;
-                    smtp.Send(msg);
+                    using (SmtpClient smtp = new SmtpClient(smtpServer, smtpPort))
+                    {
+                        smtp.EnableSsl = ssl;
+                        smtp.Credentials = new NetworkCredential(account, password);
+                        smtp.DeliveryMethod = SmtpDeliveryMethod.Network;
+                        smtp.Send(msg);
+                    }
 
                     errMssage = "Email has been sent.";
                 }

@@ -38,6 +38,7 @@ namespace DaldaVio
             System.Net.HttpWebRequest req = (System.Net.HttpWebRequest)
             System.Net.WebRequest.Create(URL);
             req.Method = method;
+            req.KeepAlive = keepAlive;
             // A body is sent only for non-GET methods with non-blank text; reqText must not be
             // null, since Trim is called on it.
             if (method.ToLower() != "get" && reqText.Trim().Length > 0)
@@ -50,11 +51,14 @@ namespace DaldaVio
             }
 
             string retText = "";
-            // GetResponse throws WebException for error status codes.
-            System.Net.HttpWebResponse res =
-            req.GetResponse() as System.Net.HttpWebResponse;
-            StreamReader reader = new StreamReader(res.GetResponseStream());
-            retText = reader.ReadToEnd();
+            // GetResponse throws WebException for error status codes. Closing the response
+            // returns its connection to the pool.
+            using (System.Net.HttpWebResponse res =
+            req.GetResponse() as System.Net.HttpWebResponse)
+            using (StreamReader reader = new StreamReader(res.GetResponseStream()))
+            {
+                retText = reader.ReadToEnd();
+            }
 
             return retText;
         }
