@@ -12,7 +12,7 @@ namespace ElviRen
         /// <summary>
         /// Selects which face panClock shows and which header part is drawn white.
         /// </summary>
-        private enum ClockStatue
+        private enum ClockState
         {
             /// <summary>
             /// 00-11
@@ -26,7 +26,7 @@ namespace ElviRen
         private DateTime m_Time = default(DateTime);
         private RectangleF m_RectHour = default(RectangleF);
         private RectangleF m_RectMinute = default(RectangleF);
-        private ClockStatue m_ClockStatue = default(ClockStatue);
+        private ClockState m_ClockState = default(ClockState);
         private PointF m_ClockCenter = default(PointF);
         private float m_ClockRadius = 0;
         private RectangleF m_RectAm = default(RectangleF);
@@ -105,7 +105,7 @@ namespace ElviRen
         /// </summary>
         public void ResetStatus()
         {
-            m_ClockStatue = ClockStatue.csHour;
+            m_ClockState = ClockState.csHour;
             this.DrawHeadArea();
             this.panHead.Refresh();
             this.panClock.Refresh();
@@ -162,13 +162,13 @@ namespace ElviRen
                 m_RectMinute = new RectangleF(m_RectHour.Right, 3 * left, sizeMinute.Width, sizeMinute.Height);
 
                 sf.Alignment = StringAlignment.Far;
-                g.DrawString(hour.ToString(), font, m_ClockStatue == ClockStatue.csHour ? Brushes.White : Brushes.LightGray, m_RectHour, sf);
+                g.DrawString(hour.ToString(), font, m_ClockState == ClockState.csHour ? Brushes.White : Brushes.LightGray, m_RectHour, sf);
 
                 sf.Alignment = StringAlignment.Center;
                 g.DrawString(":", font, Brushes.White, rectColon, sf);
 
                 sf.Alignment = StringAlignment.Near;
-                g.DrawString(string.Format("{0:00}", minute), font, m_ClockStatue == ClockStatue.csMinute ? Brushes.White : Brushes.LightGray, m_RectMinute, sf);
+                g.DrawString(string.Format("{0:00}", minute), font, m_ClockState == ClockState.csMinute ? Brushes.White : Brushes.LightGray, m_RectMinute, sf);
 
                 //move to bottom
                 RectangleF rectTime = new RectangleF(m_RectHour.Left, m_RectHour.Top, sizeTime.Width, sizeTime.Height);
@@ -430,11 +430,11 @@ namespace ElviRen
             {
                 if (m_RectHour.Contains(pt))
                 {
-                    m_ClockStatue = ClockStatue.csHour;
+                    m_ClockState = ClockState.csHour;
                 }
                 else
                 {
-                    m_ClockStatue = ClockStatue.csMinute;
+                    m_ClockState = ClockState.csMinute;
                 }
                 DrawHeadArea();
                 panHead.Refresh();
@@ -467,15 +467,15 @@ namespace ElviRen
         #region clockPanel
         private void panClock_Paint(object sender, PaintEventArgs e)
         {
-            // Only the cached bitmap is painted. Changing the face means setting m_ClockStatue and
+            // Only the cached bitmap is painted. Changing the face means setting m_ClockState and
             // calling Refresh, with no redraw needed.
-            e.Graphics.DrawImage(m_ClockStatue == ClockStatue.csHour ? m_BmpHour : m_BmpMinute, 0, 0);
+            e.Graphics.DrawImage(m_ClockState == ClockState.csHour ? m_BmpHour : m_BmpMinute, 0, 0);
         }
 
         private void panClock_MouseClick(object sender, MouseEventArgs e)
         {
             PointF pt = new PointF(e.X, e.Y);
-            if (m_ClockStatue == ClockStatue.csHour)
+            if (m_ClockState == ClockState.csHour)
             {
                 for (int i = 0; i < m_RectHours.Length; i++)
                 {
@@ -486,7 +486,7 @@ namespace ElviRen
                         // does nothing and TimeChanged is not raised. The face still switches to
                         // minutes, and the header is redrawn to highlight them.
                         this.Time = new DateTime(m_Time.Year, m_Time.Month, m_Time.Day, m_Time.Hour < 12 ? i : i + 12, m_Time.Minute, m_Time.Second);
-                        this.m_ClockStatue = ClockStatue.csMinute;
+                        this.m_ClockState = ClockState.csMinute;
                         this.DrawHeadArea();
                         this.panHead.Refresh();
                         this.panClock.Refresh();
@@ -494,7 +494,7 @@ namespace ElviRen
                     }
                 }
             }
-            else if (m_ClockStatue == ClockStatue.csMinute)
+            else if (m_ClockState == ClockState.csMinute)
             {
                 // At a radius of 109, neighbouring minutes lie about 11 px apart, so the large
                 // 34-px targets overlap the dots of their neighbours. The first pass tests only
