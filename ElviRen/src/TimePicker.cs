@@ -150,16 +150,16 @@ namespace ElviRen
                 StringFormat sf = new StringFormat() { LineAlignment = StringAlignment.Center };
 
                 SizeF sizeTime = new SizeF(sizeHour.Width + sizeMinute.Width, sizeHour.Height);
-                // top is the horizontal offset that centres hour plus minute. left is a quarter of
+                // left is the horizontal offset that centres hour plus minute. top is a quarter of
                 // the vertical slack, and the text row starts at three times it.
-                float top = (this.panHead.Width - sizeTime.Width) / 2;
-                float left = (this.panHead.Height - sizeTime.Height) / 4;
+                float left = (this.panHead.Width - sizeTime.Width) / 2;
+                float top = (this.panHead.Height - sizeTime.Height) / 4;
 
                 // m_RectHour and m_RectMinute are also the hit areas used by panHead_MouseClick.
-                m_RectHour = new RectangleF(top, 3 * left, sizeHour.Width, sizeHour.Height);
+                m_RectHour = new RectangleF(left, 3 * top, sizeHour.Width, sizeHour.Height);
                 // The colon is centred on the boundary between the hour and minute rectangles.
-                RectangleF rectColon = new RectangleF(m_RectHour.Right - sizeColon.Width / 2, 3 * left, sizeColon.Width, sizeColon.Height);
-                m_RectMinute = new RectangleF(m_RectHour.Right, 3 * left, sizeMinute.Width, sizeMinute.Height);
+                RectangleF rectColon = new RectangleF(m_RectHour.Right - sizeColon.Width / 2, 3 * top, sizeColon.Width, sizeColon.Height);
+                m_RectMinute = new RectangleF(m_RectHour.Right, 3 * top, sizeMinute.Width, sizeMinute.Height);
 
                 sf.Alignment = StringAlignment.Far;
                 g.DrawString(hour.ToString(), font, m_ClockState == ClockState.csHour ? Brushes.White : Brushes.LightGray, m_RectHour, sf);
