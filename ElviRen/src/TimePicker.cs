@@ -23,18 +23,18 @@ namespace ElviRen
             /// </summary>
             csMinute
         }
-        private DateTime m_Time = default(DateTime);
-        private RectangleF m_RectHour = default(RectangleF);
-        private RectangleF m_RectMinute = default(RectangleF);
-        private ClockState m_ClockState = default(ClockState);
-        private PointF m_ClockCenter = default(PointF);
+        private DateTime m_Time;
+        private RectangleF m_RectHour;
+        private RectangleF m_RectMinute;
+        private ClockState m_ClockState;
+        private PointF m_ClockCenter;
         private float m_ClockRadius = 0;
-        private RectangleF m_RectAm = default(RectangleF);
-        private RectangleF m_RectPm = default(RectangleF);
-        private Bitmap m_BmpHead = default(Bitmap);
-        private Bitmap m_BmpHour = default(Bitmap);
-        private Bitmap m_BmpMinute = default(Bitmap);
-        private Bitmap m_BmpAmPm = default(Bitmap);
+        private RectangleF m_RectAm;
+        private RectangleF m_RectPm;
+        private Bitmap m_BmpHead;
+        private Bitmap m_BmpHour;
+        private Bitmap m_BmpMinute;
+        private Bitmap m_BmpAmPm;
 
         private IContainer components = null;
         private Panel panHead;
