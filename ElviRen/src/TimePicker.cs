@@ -227,10 +227,10 @@ namespace ElviRen
             float sizeHour = 34;
             float clockMargin = 4;
             // With a 300-wide panel and a margin of 20, rectArea is 260 wide, so the radius is
-            // (260 - 34) / 2 - 4 = 109. The hand end (text) is then 109 - 17 = 92.
+            // (260 - 34) / 2 - 4 = 109. The hand end (textRadius) is then 109 - 17 = 92.
             m_ClockRadius = (rectArea.Width - sizeHour) / 2 - clockMargin;
             m_ClockCenter = new PointF(rectArea.Left + rectArea.Width / 2, rectArea.Top + rectArea.Height / 2);
-            float text = m_ClockRadius - sizeHour / 2;
+            float textRadius = m_ClockRadius - sizeHour / 2;
             for (int hour = 0; hour < 12; hour++)
             {
                 // Index 0 sits at the top and is labelled "12". Each hour steps 30 degrees, so 12
@@ -239,8 +239,8 @@ namespace ElviRen
                 float y = m_ClockCenter.Y - Hypotenuse2y(m_ClockRadius, hour * 30);
                 m_RectHours[hour] = new RectangleF(x - sizeHour / 2, y - sizeHour / 2, sizeHour, sizeHour);
 
-                x = m_ClockCenter.X + Hypotenuse2x(text, hour * 30);
-                y = m_ClockCenter.Y - Hypotenuse2y(text, hour * 30);
+                x = m_ClockCenter.X + Hypotenuse2x(textRadius, hour * 30);
+                y = m_ClockCenter.Y - Hypotenuse2y(textRadius, hour * 30);
                 m_PointHours[hour] = new PointF(x, y);
             }
         }
@@ -301,8 +301,8 @@ namespace ElviRen
             float clockMargin = 4;
             m_ClockRadius = (rectArea.Width - sizeHour) / 2 - clockMargin;
             m_ClockCenter = new PointF(rectArea.Left + rectArea.Width / 2, rectArea.Top + rectArea.Height / 2);
-            float text = m_ClockRadius - sizeHour / 2;
-            float point = m_ClockRadius - sizeMinute / 2;
+            float textRadius = m_ClockRadius - sizeHour / 2;
+            float pointRadius = m_ClockRadius - sizeMinute / 2;
             for (int i = 0; i < m_RectMinutes.Length; i++)
             {
                 float x = m_ClockCenter.X + Hypotenuse2x(m_ClockRadius, i * 6);
@@ -313,8 +313,8 @@ namespace ElviRen
 
                 // The hand stops short of the target's centre by half its size, so it ends at the
                 // target's edge.
-                x = m_ClockCenter.X + Hypotenuse2x(i % 5 == 0 ? text : point, i * 6);
-                y = m_ClockCenter.Y - Hypotenuse2y(i % 5 == 0 ? text : point, i * 6);
+                x = m_ClockCenter.X + Hypotenuse2x(i % 5 == 0 ? textRadius : pointRadius, i * 6);
+                y = m_ClockCenter.Y - Hypotenuse2y(i % 5 == 0 ? textRadius : pointRadius, i * 6);
                 m_PointMinutes[i] = new PointF(x, y);
             }
         }
