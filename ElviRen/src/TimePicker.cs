@@ -231,7 +231,7 @@ namespace ElviRen
             m_ClockRadius = (rectArea.Width - sizeHour) / 2 - clockMargin;
             m_ClockCenter = new PointF(rectArea.Left + rectArea.Width / 2, rectArea.Top + rectArea.Height / 2);
             float textRadius = m_ClockRadius - sizeHour / 2;
-            for (int hour = 0; hour < 12; hour++)
+            for (int hour = 0; hour < m_RectHours.Length; hour++)
             {
                 // Index 0 sits at the top and is labelled "12". Each hour steps 30 degrees, so 12
                 // steps make 360.
@@ -273,7 +273,7 @@ namespace ElviRen
 
                 StringFormat sf = new StringFormat() { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
                 Font font = new Font(this.Font.Name, 10, FontStyle.Regular);
-                for (int i = 0; i < 12; i++)
+                for (int i = 0; i < m_RectHours.Length; i++)
                 {
                     g.DrawString(i == 0 ? "12" : i.ToString(), font, i == selHour ? Brushes.White : Brushes.Black, m_RectHours[i], sf);
                 }
