@@ -50,17 +50,13 @@ namespace DaldaVio
                 writer.Close();
             }
 
-            string retText = "";
             // GetResponse throws WebException for error status codes. Closing the response
             // returns its connection to the pool.
-            using (System.Net.HttpWebResponse res =
-            req.GetResponse() as System.Net.HttpWebResponse)
+            using (System.Net.WebResponse res = req.GetResponse())
             using (StreamReader reader = new StreamReader(res.GetResponseStream()))
             {
-                retText = reader.ReadToEnd();
+                return reader.ReadToEnd();
             }
-
-            return retText;
         }
 
         private bool RemoteCertificateValidationCallback(
